@@ -338,11 +338,9 @@ namespace Vector.CANalyzer.MOST.FilterDialog.GUI
 
         private void ClearComboBox(ComboBox box)
         {
-            while (box.Items.Count > 1)
-                box.Items.RemoveAt(1);
-
-            if (box.Items.Count == 0)
-                box.Items.Add(new ComboBoxItem());
+            // Clear raises no SelectedIndexChanged, where removing the selected item would under Mono
+            box.Items.Clear();
+            box.Items.Add(new ComboBoxItem());
         }
 
         #region Form event handlers
